@@ -1,0 +1,12 @@
+using DalnoTec.AutoUpdate.Interface;
+
+namespace DalnoTec.AutoUpdate.UpdateDLL
+{
+    public class UpdateDLL : IUpdate
+    {
+        public bool DoUpdate(object param)
+        {
+            return true;
+        }
+    }
+}
