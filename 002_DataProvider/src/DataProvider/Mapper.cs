@@ -29,7 +29,7 @@ namespace DalnoTec.Dictionary.DataProvider
                                 // 设置connectionString(使用相对路径)
                                 XmlNode xmlNodeDatabase = doc.DocumentElement.ChildNodes[2].ChildNodes[1];
                                 XmlElement element = xmlNodeDatabase as XmlElement;
-                                element.SetAttribute("connectionString", String.Format("Data Source=Data\\Dictionary.dat;Password={0};Pooling=true;FailIfMissing=true;Version=3;BinaryGUID=False;", "<database-password>"));
+                                element.SetAttribute("connectionString", String.Format("Data Source=Data/Dictionary.dat;Password={0};Pooling=true;FailIfMissing=true;Version=3;BinaryGUID=False;", "<database-password>"));
                                 _mapper = builder.Configure(doc);
                             }
                             catch (Exception ex)
