@@ -44,7 +44,7 @@ namespace IBatisNet.DataMapper
 
         public int Delete(string statementName, object parameterObject)
         {
-            return Run(statementName, parameterObject, command => command.ExecuteNonQuery());
+            return Update(statementName, parameterObject);
         }
 
         public T QueryForObject<T>(string statementName, object parameterObject)
