@@ -15,7 +15,7 @@ namespace DalnoTec.Dictionary.DataProvider
         {
             get
             {
-                return LoggingService.Provider; ;
+                return LoggingService.Provider;
             }
         }
 

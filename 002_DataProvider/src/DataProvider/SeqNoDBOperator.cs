@@ -32,7 +32,7 @@ namespace DalnoTec.Dictionary.DataProvider
         {
             Hashtable ht = new Hashtable();
             ht.Add("SeqName", seqName);
-            return DalnoTec.Dictionary.DataProvider.Mapper.GetMaper.QueryForObject<DBSeqNoEntity>(typeof(DBSeqNoEntity).Name + ".FindBySeqName", ht);
+            return Mapper.GetMaper.QueryForObject<DBSeqNoEntity>(typeof(DBSeqNoEntity).Name + ".FindBySeqName", ht);
         }
         /// <summary>
         /// 生成序列号
