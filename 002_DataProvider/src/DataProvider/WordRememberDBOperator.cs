@@ -8,24 +8,24 @@ namespace DalnoTec.Dictionary.DataProvider
 {
     public class WordRememberDBOperator : DBOperatorBase<DBWordRememberEntity>
     {
-        private static WordRememberDBOperator _wordsDBOperator = null;
+        private static WordRememberDBOperator _wordRememberDBOperator = null;
         private static Object locker = new Object();
 
         public static WordRememberDBOperator Instance
         {
             get
             {
-                if (_wordsDBOperator == null)
+                if (_wordRememberDBOperator == null)
                 {
                     lock (locker)
                     {
-                        if (_wordsDBOperator == null)
+                        if (_wordRememberDBOperator == null)
                         {
-                            _wordsDBOperator = new WordRememberDBOperator();
+                            _wordRememberDBOperator = new WordRememberDBOperator();
                         }
                     }
                 }
-                return _wordsDBOperator;
+                return _wordRememberDBOperator;
             }
         }
 

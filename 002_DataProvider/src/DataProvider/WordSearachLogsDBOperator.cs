@@ -8,24 +8,24 @@ namespace DalnoTec.Dictionary.DataProvider
 {
     public class WordSearachLogsDBOperator : DBOperatorBase<DBWordSearachLogsEntity>
     {
-        private static WordSearachLogsDBOperator _wordsDBOperator = null;
+        private static WordSearachLogsDBOperator _wordSearachLogsDBOperator = null;
         private static Object locker = new Object();
 
         public static WordSearachLogsDBOperator Instance
         {
             get
             {
-                if (_wordsDBOperator == null)
+                if (_wordSearachLogsDBOperator == null)
                 {
                     lock (locker)
                     {
-                        if (_wordsDBOperator == null)
+                        if (_wordSearachLogsDBOperator == null)
                         {
-                            _wordsDBOperator = new WordSearachLogsDBOperator();
+                            _wordSearachLogsDBOperator = new WordSearachLogsDBOperator();
                         }
                     }
                 }
-                return _wordsDBOperator;
+                return _wordSearachLogsDBOperator;
             }
         }
         /// <summary>
